@@ -5,3 +5,19 @@ using UnityEngine;
 /// </summary>
 public class EnumAI : MonoBehaviour {
 }
+
+/// <summary>
+/// newPipaAI's manoeuvres. Waiting comes first, so a new kite holds upright until its first one.
+/// </summary>
+public enum PipaMovement {
+	Waiting,
+	Idle,
+	JustIdle,
+	Fly_Direita,
+	Fly_Retao_Direita,
+	Fly_Retao_Esquerda,
+	Fly
+}
+
+public enum TeraTempo {
+}

@@ -31,7 +31,7 @@ public class Loja : MonoBehaviour {
 	public Transform[] Parent_Outros;
 
 	[Header ("Configuração de Pipa")]
-	public List<ConfiguracaoLoja> LojaItemPipas = new List<ConfiguracaoLoja>();
+	public List<ConfiguracaoPipas> LojaItemPipas = new List<ConfiguracaoPipas>();
 	public List<BuyPipa> MakePipasNormais;
 	public List<GetClass> _pipasCompradas = new List<GetClass>();
 	public Material StoreKiteMaterial;
@@ -87,19 +87,19 @@ public class Loja : MonoBehaviour {
 	public GameObject ButtonCarretilha;
 	public GameObject[] ButtonOrnamento;
 
-	public List<ConfiguracaoLoja> LojaItem = new List<ConfiguracaoLoja>();
+	public List<ConfiguracaoPipas> LojaItem = new List<ConfiguracaoPipas>();
 	public List<GetClass> _papeisCompradas = new List<GetClass>();
 
-	public List<ConfiguracaoLoja> LojaItemRabiolas = new List<ConfiguracaoLoja>();
+	public List<ConfiguracaoPipas> LojaItemRabiolas = new List<ConfiguracaoPipas>();
 	public List<GetClass> _rabiolasCompradas = new List<GetClass>();
 
-	public List<ConfiguracaoLoja> LojaItemCarretilhas = new List<ConfiguracaoLoja>();
+	public List<ConfiguracaoPipas> LojaItemCarretilhas = new List<ConfiguracaoPipas>();
 	public List<GetClass> _CarretilhasCompradas = new List<GetClass>();
 
-	public List<ConfiguracaoLoja> LojaItemOrnamentos = new List<ConfiguracaoLoja>();
+	public List<ConfiguracaoPipas> LojaItemOrnamentos = new List<ConfiguracaoPipas>();
 	public List<GetClass> _OrnamentosCompradas = new List<GetClass>();
 
-	public List<ConfiguracaoLoja> LojaItemLinhas = new List<ConfiguracaoLoja>();
+	public List<ConfiguracaoPipas> LojaItemLinhas = new List<ConfiguracaoPipas>();
 	public List<GetClass> _linhasCompradas = new List<GetClass>();
 
 	List<int> lastIndex = new List<int>();

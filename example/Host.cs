@@ -1,0 +1,170 @@
+// The host: it plays the game's scenes on the engine stand-in, feeds the player's input one action a
+// line, runs frames and shows the screen as text.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Host
+{
+	public const string help =
+@"click <name>        click the button on the object of that name
+type <name> <text>  type a text into the named input field
+key <key>           press a key (T, U, Space...) for one frame
+mouse <x> <y>       move the mouse to that point of the screen (one frame)
+press | release     press or release the mouse button (one frame)
+wait <seconds>      run the frames of that many seconds
+play <scene>        play a scene directly, as the editor's Play button does
+show                the scene, its active buttons, texts and input fields
+inspect <name>      an object's transform and its components' public fields
+account yes|none    whether the device has a sign-in account
+network on|off      whether the device has a network";
+
+	/// <summary>A new world whose PlayerPrefs live in prefsPath, at the first menu.</summary>
+	public static void Start(string prefsPath)
+	{
+		Engine.Reset(prefsPath);
+		Scenes.Register();
+		Engine.Play(Scenes.first);
+	}
+
+	public static string Run(string line)
+	{
+		line = line.Trim();
+		int space = line.IndexOf(' ');
+		string verb = space < 0 ? line : line.Substring(0, space);
+		string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+		string[] words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		switch (verb)
+		{
+			case "": return "";
+			case "click": return Click(rest);
+			case "type": return words.Length == 0 ? help : Type(words[0], rest.Substring(words[0].Length).Trim());
+			case "key": return Key(rest);
+			case "mouse": return words.Length < 2 ? help : Mouse(Number(words[0]), Number(words[1]));
+			case "press": Engine.mouseButton = true; Engine.Frame(); return "";
+			case "release": Engine.mouseButton = false; Engine.Frame(); return "";
+			case "wait": Engine.Wait(Number(rest)); return "";
+			case "play": Engine.Play(rest); return "";
+			case "show": return Show();
+			case "inspect": return Inspect(rest);
+			case "account": Engine.hasAccount = rest != "none"; return "";
+			case "network": Engine.network = rest != "off"; return "";
+			default: return "Unknown line: " + line + Environment.NewLine + help;
+		}
+	}
+
+	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
+
+	/// <summary>The button's onClick runs in the next frame, when it is active and interactable.</summary>
+	public static string Click(string name)
+	{
+		Button button = Active<Button>(name);
+		if (button == null) return "No active button named " + name;
+		if (!button.interactable) return name + " is not interactable";
+		Engine.Frame(button.onClick.Invoke);
+		return "";
+	}
+
+	public static string Type(string name, string text)
+	{
+		InputField field = Active<InputField>(name);
+		if (field == null) return "No active input field named " + name;
+		field.text = text;
+		return "";
+	}
+
+	public static string Key(string key)
+	{
+		if (!Enum.TryParse(key, true, out KeyCode code)) return "No key named " + key;
+		Engine.keysDown.Add(code);
+		Engine.Frame();
+		return "";
+	}
+
+	public static string Mouse(float x, float y)
+	{
+		Engine.mousePosition = new Vector3(x, y, 0);
+		Engine.Frame();
+		return "";
+	}
+
+	static T Active<T>(string name) where T : Component
+	{
+		foreach (T c in All<T>())
+		{
+			if (c.name == name && c.gameObject.activeInHierarchy) return c;
+		}
+		return null;
+	}
+
+	static List<T> All<T>()
+	{
+		var found = new List<T>();
+		foreach (GameObject g in Engine.sceneObjects)
+		{
+			T c = g.GetComponent<T>();
+			if (c != null) found.Add(c);
+		}
+		return found;
+	}
+
+	public static string Show()
+	{
+		var text = new StringBuilder("Scene: " + Application.loadedLevelName + Environment.NewLine + "Buttons:");
+		foreach (Button b in All<Button>())
+		{
+			if (b.gameObject.activeInHierarchy) text.Append(" [" + b.name + (b.interactable ? "]" : " (not interactable)]"));
+		}
+		foreach (Text t in All<Text>())
+		{
+			if (t.gameObject.activeInHierarchy) text.Append(Environment.NewLine + "  " + t.name + ": " + t.text);
+		}
+		foreach (InputField f in All<InputField>())
+		{
+			if (f.gameObject.activeInHierarchy) text.Append(Environment.NewLine + "  " + f.name + " (input): " + f.text);
+		}
+		return text.ToString();
+	}
+
+	public static string Inspect(string name)
+	{
+		GameObject g = null;
+		foreach (GameObject each in Engine.sceneObjects)
+		{
+			if (each.name == name && g == null) g = each;
+		}
+		if (g == null) return "Nothing named " + name;
+		Transform t = g.transform;
+		var text = new StringBuilder(name + (g.activeSelf ? " (active" : " (inactive") + (g.activeInHierarchy ? ")" : ", hidden by a parent)")
+			+ " tag " + g.tag + ", layer " + g.layer + ", parent " + (t.parent == null ? "none" : t.parent.name)
+			+ Environment.NewLine + "  position " + t.position + " rotation " + t.eulerAngles + " scale " + t.localScale);
+		foreach (Component c in g.GetComponents<Component>())
+		{
+			if (c is Transform) continue;
+			text.Append(Environment.NewLine + "  " + c.GetType().Name + ":");
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				text.Append(" " + f.Name + "=" + Describe(f.GetValue(c)) + ";");
+			}
+		}
+		return text.ToString();
+	}
+
+	static string Describe(object value)
+	{
+		if (value is UnityEngine.Object o) return o ? o.name : "none";
+		if (value is string s) return "\"" + s + "\"";
+		if (value is IEnumerable list)
+		{
+			var parts = new List<string>();
+			foreach (object e in list) parts.Add(Describe(e));
+			return "[" + string.Join(", ", parts) + "]";
+		}
+		return value == null ? "none" : value.ToString();
+	}
+}
