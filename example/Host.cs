@@ -157,6 +157,7 @@ network on|off      whether the device has a network";
 
 	static string Describe(object value)
 	{
+		if (value is Material m) return m.name + "(" + Describe(m.mainTexture) + ", " + m.color + ")";
 		if (value is UnityEngine.Object o) return o ? o.name : "none";
 		if (value is string s) return "\"" + s + "\"";
 		if (value is IEnumerable list)

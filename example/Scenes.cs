@@ -40,11 +40,6 @@ public static partial class Scenes
 		Label("Carregando", Ui("Canvas", null), "Carregando...");
 	}
 
-	static void Build()
-	{
-		Label("Garagem", Ui("Canvas", null), "Garagem");
-	}
-
 	static GameObject Ui(string name, GameObject parent)
 	{
 		var g = new GameObject(name, typeof(RectTransform));
