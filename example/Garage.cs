@@ -32,6 +32,10 @@ public static partial class Scenes
 		ButtonOn("AbrirInventario", canvas, () => inv.LoadScene("Inventario"));
 		ButtonOn("TrocarOrnamentoSuperior", canvas, () => loja.ActiveOrnamento(true));
 		ButtonOn("SalvarOrnamento", canvas, loja.SaveInfo);
+		OtherConfiguration nav = Object("OtherConfiguration", null).AddComponent<OtherConfiguration>();
+		nav.inventoryAcess = inv;
+		nav.TipoDeJogo = new GameObject[0];
+		ButtonOn("AbrirAtributos", canvas, () => nav.LoadScene("Inventario"));
 	}
 
 	/// <summary>GameManager with Inventario, the kites and their bridle, line, tail, reels and

@@ -60,10 +60,18 @@ network on|off      whether the device has a network";
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 
-	/// <summary>The button's onClick runs in the next frame, when it is active and interactable.</summary>
+	/// <summary>The button's onClick runs in the next frame, when it is active and interactable.
+	/// Of several active buttons of one name, "name#2" is the second.</summary>
 	public static string Click(string name)
 	{
-		Button button = Active<Button>(name);
+		int hash = name.LastIndexOf('#'), nth = 1;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash);
+		else nth = 1;
+		Button button = null;
+		foreach (Button each in All<Button>())
+		{
+			if (each.name == name && each.gameObject.activeInHierarchy && --nth == 0) button = each;
+		}
 		if (button == null) return "No active button named " + name;
 		if (!button.interactable) return name + " is not interactable";
 		Engine.Frame(button.onClick.Invoke);
@@ -116,9 +124,13 @@ network on|off      whether the device has a network";
 	public static string Show()
 	{
 		var text = new StringBuilder("Scene: " + Application.loadedLevelName + Environment.NewLine + "Buttons:");
+		var seen = new Dictionary<string, int>();
 		foreach (Button b in All<Button>())
 		{
-			if (b.gameObject.activeInHierarchy) text.Append(" [" + b.name + (b.interactable ? "]" : " (not interactable)]"));
+			if (!b.gameObject.activeInHierarchy) continue;
+			seen[b.name] = seen.TryGetValue(b.name, out int n) ? n + 1 : 1;
+			Sprite picture = Picture(b.transform);
+			text.Append(" [" + b.name + (seen[b.name] > 1 ? "#" + seen[b.name] : "") + (picture != null ? " " + picture.name : "") + (b.interactable ? "]" : " (not interactable)]"));
 		}
 		foreach (Text t in All<Text>())
 		{
@@ -129,6 +141,19 @@ network on|off      whether the device has a network";
 			if (f.gameObject.activeInHierarchy) text.Append(Environment.NewLine + "  " + f.name + " (input): " + f.text);
 		}
 		return text.ToString();
+	}
+
+	/// <summary>The first picture on the button or its children, which the player sees.</summary>
+	static Sprite Picture(Transform t)
+	{
+		Image image = t.GetComponent<Image>();
+		if (image != null && image.sprite != null && t.gameObject.activeInHierarchy) return image.sprite;
+		for (int i = 0; i < t.childCount; i++)
+		{
+			Sprite found = Picture(t.GetChild(i));
+			if (found != null) return found;
+		}
+		return null;
 	}
 
 	public static string Inspect(string name)

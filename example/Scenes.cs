@@ -13,6 +13,8 @@ public static partial class Scenes
 		Engine.RegisterScene("Menu", Menu);
 		Engine.RegisterScene("Loading", Loading);
 		Engine.RegisterScene("Build", Build);
+		Engine.RegisterScene("Loja", Shop);
+		Engine.RegisterScene("Inventario", Attributes);
 	}
 
 	/// <summary>The first menu: New game and Continue, then the name field and Start.</summary>

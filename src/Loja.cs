@@ -962,6 +962,7 @@ public class Loja : MonoBehaviour {
 					else 
 					{
 						TelaDeConexão.SetActive (true);
+						Acao = "Null";
 					}
 				} 
 				else 

@@ -101,11 +101,14 @@ public class GarageTests : World
 	}
 
 	[Fact]
-	public void TheInventoryButtonAsksForTheShopLevelInInventoryMode()
+	public void TheShopAndInventoryButtonsLoadTheShopLevelInTheirMode()
 	{
 		Do("click AbrirInventario");
 		Assert.Equal("Inventario", Inventario.currentScene);
-		Assert.Contains("Scene 'Loja' couldn't be loaded: no scene of that name is registered", Engine.log);
+		Assert.Equal("Loja", Application.loadedLevelName);
+		Do("play Build", "click AbrirLoja");
+		Assert.Equal("Loja", Inventario.currentScene);
+		Assert.Equal("Loja", Application.loadedLevelName);
 	}
 
 	[Fact]

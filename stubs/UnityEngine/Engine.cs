@@ -35,6 +35,7 @@ namespace UnityEngine
 		public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		public static bool mouseButton;
 		public static Vector3 mousePosition;
+		internal static Vector3 lastMousePosition;
 
 		// The device: whether it has a sign-in account and a network.
 		public static bool hasAccount = true;
@@ -53,7 +54,7 @@ namespace UnityEngine
 			log.Clear();
 			keysDown.Clear();
 			mouseButton = false;
-			mousePosition = Vector3.zero;
+			mousePosition = lastMousePosition = Vector3.zero;
 			hasAccount = network = true;
 			achievements.Clear();
 			Social.SignOut();
@@ -107,6 +108,7 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 			EndOfFrame();
 			keysDown.Clear();
+			lastMousePosition = mousePosition;
 		}
 
 		public static void Wait(float seconds)
@@ -293,6 +295,12 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return Engine.keysDown.Contains(key); }
 		public static bool GetMouseButton(int button) { return button == 0 && Engine.mouseButton; }
 		public static Vector3 mousePosition { get { return Engine.mousePosition; } }
+
+		/// <summary>"Mouse X": the mouse's horizontal movement this frame, a tenth of its pixels.</summary>
+		public static float GetAxis(string axisName)
+		{
+			return axisName == "Mouse X" ? (Engine.mousePosition.x - Engine.lastMousePosition.x) * 0.1f : 0;
+		}
 	}
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }

@@ -85,8 +85,12 @@ namespace UnityEngine
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 
-		/// <summary>Turns about the object's own axes.</summary>
-		public void Rotate(Vector3 eulers) { localRotation = localRot * Quaternion.Euler(eulers); }
+		/// <summary>Turns about the object's own axes, or the world's.</summary>
+		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+		{
+			if (relativeTo == Space.Self) localRotation = localRot * Quaternion.Euler(eulers);
+			else rotation = Quaternion.Euler(eulers) * rotation;
+		}
 
 		public void LookAt(Vector3 worldPosition)
 		{
@@ -106,4 +110,6 @@ namespace UnityEngine
 	}
 
 	public class RectTransform : Transform { }
+
+	public enum Space { World, Self }
 }
