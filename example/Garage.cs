@@ -36,6 +36,55 @@ public static partial class Scenes
 		nav.inventoryAcess = inv;
 		nav.TipoDeJogo = new GameObject[0];
 		ButtonOn("AbrirAtributos", canvas, () => nav.LoadScene("Inventario"));
+		Wheel(inv, loja, canvas);
+	}
+
+	static readonly string[] segments = { "Amarelo", "Verde", "Laranja", "Vermelho", "Rosa", "Azul" };
+
+	/// <summary>The prize wheel: six segments that turn under the pointer (Palha), and Parar, which a
+	/// tap on the screen stops it with.</summary>
+	static void Wheel(Inventario inv, Loja loja, GameObject canvas)
+	{
+		GameObject camera = Object("Main Camera", null);
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		Roda roda = Object("Roda", null).AddComponent<Roda>();
+		roda.LojaAcess = loja;
+		roda._speed = 20;
+		roda._camera = Object("Camera da Roda", null).AddComponent<Camera>();
+		roda.adsAcess = roda.gameObject.AddComponent<AdvertisementManager>();
+		roda.Wheel = Object("Disco", null);
+		roda.Wheel.transform.position = new Vector3(0, 0, 20);
+		roda._rb = roda.Wheel.AddComponent<Rigidbody2D>();
+		for (int k = 0; k < 6; k++)
+		{
+			GameObject segment = Object(segments[k], roda.Wheel);
+			double angle = (90 - 60 * k) * System.Math.PI / 180;
+			segment.transform.localPosition = new Vector3(4 * (float)System.Math.Cos(angle), 4 * (float)System.Math.Sin(angle), 0);
+			CircleCollider2D area = segment.AddComponent<CircleCollider2D>();
+			area.isTrigger = true;
+			area.radius = 2;
+			Object("Premio", segment).AddComponent<SpriteRenderer>().sprite = new Sprite("Premio " + segments[k]);
+		}
+		roda.Wheel.SetActive(false);
+		GameObject pointer = Object("Palha", null);
+		// Where two segments meet, so it lies in exactly one of them.
+		pointer.transform.position = new Vector3(0, 3.46f, 20);
+		pointer.AddComponent<CircleCollider2D>().radius = 0.001f;
+		pointer.GetComponent<CircleCollider2D>().isTrigger = true;
+		Palha palha = pointer.AddComponent<Palha>();
+		palha.inventoryAcess = inv;
+		roda.Parar = Object("Parar", null).transform;
+		roda.Parar.position = new Vector3(0, -7, 20);
+		roda.Parar.gameObject.AddComponent<SphereCollider>().radius = 1;
+		roda.SemConexao = Hidden("SemConexao", canvas, "Sem conexao");
+		palha.Ganhou = Hidden("Ganhou", canvas, "Voce ganhou!");
+		palha.PremioSprite = Ui("PremioSprite", canvas).AddComponent<Image>();
+		GameObject girar = ButtonOn("GirarRoda", canvas, () => roda.ShowWheel(false)).gameObject;
+		GameObject fechar = ButtonOn("FecharRoda", canvas, () => roda.ShowWheel(true)).gameObject;
+		roda.Hide = new[] { girar };
+		roda.Show = new[] { fechar, pointer, roda.Parar.gameObject, palha.PremioSprite.gameObject };
+		foreach (GameObject g in roda.Show) g.SetActive(false);
 	}
 
 	/// <summary>GameManager with Inventario, the kites and their bridle, line, tail, reels and

@@ -17,6 +17,7 @@ type <name> <text>  type a text into the named input field
 key <key>           press a key (T, U, Space...) for one frame
 mouse <x> <y>       move the mouse to that point of the screen (one frame)
 press | release     press or release the mouse button (one frame)
+tap <name>          tap the screen where the main camera shows the named object (one frame)
 wait <seconds>      run the frames of that many seconds
 play <scene>        play a scene directly, as the editor's Play button does
 show                the scene, its active buttons, texts and input fields
@@ -46,6 +47,7 @@ network on|off      whether the device has a network";
 			case "type": return words.Length == 0 ? help : Type(words[0], rest.Substring(words[0].Length).Trim());
 			case "key": return Key(rest);
 			case "mouse": return words.Length < 2 ? help : Mouse(Number(words[0]), Number(words[1]));
+			case "tap": return Tap(rest);
 			case "press": Engine.mouseButton = true; Engine.Frame(); return "";
 			case "release": Engine.mouseButton = false; Engine.Frame(); return "";
 			case "wait": Engine.Wait(Number(rest)); return "";
@@ -99,6 +101,27 @@ network on|off      whether the device has a network";
 		Engine.mousePosition = new Vector3(x, y, 0);
 		Engine.Frame();
 		return "";
+	}
+
+	public static string Tap(string name)
+	{
+		GameObject target = Named(name);
+		if (target == null || !target.activeInHierarchy) return "Nothing active named " + name;
+		if (Camera.main == null) return "No main camera";
+		Engine.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position);
+		Engine.mouseButton = true;
+		Engine.Frame();
+		Engine.mouseButton = false;
+		return "";
+	}
+
+	static GameObject Named(string name)
+	{
+		foreach (GameObject each in Engine.sceneObjects)
+		{
+			if (each.name == name) return each;
+		}
+		return null;
 	}
 
 	static T Active<T>(string name) where T : Component
@@ -158,11 +181,7 @@ network on|off      whether the device has a network";
 
 	public static string Inspect(string name)
 	{
-		GameObject g = null;
-		foreach (GameObject each in Engine.sceneObjects)
-		{
-			if (each.name == name && g == null) g = each;
-		}
+		GameObject g = Named(name);
 		if (g == null) return "Nothing named " + name;
 		Transform t = g.transform;
 		var text = new StringBuilder(name + (g.activeSelf ? " (active" : " (inactive") + (g.activeInHierarchy ? ")" : ", hidden by a parent)")

@@ -95,6 +95,7 @@ namespace UnityEngine
 				fixedClock += fixedTime;
 				deltaTime = fixedTime;
 				Send("FixedUpdate");
+				Physics2D.Step();
 			}
 			deltaTime = frameTime;
 			if (input != null) Call(null, () => { input(); return true; });
@@ -237,6 +238,15 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in Live())
 			{
 				if (m.started) Message(m, message, args);
+			}
+		}
+
+		/// <summary>A physics message to the awake behaviours of one object.</summary>
+		internal static void Touch(GameObject g, string message, params object[] args)
+		{
+			foreach (Component c in g.components.ToArray())
+			{
+				if (c is MonoBehaviour m && m.awakened && !m.IsGone && g.activeInHierarchy) Message(m, message, args);
 			}
 		}
 
