@@ -32,10 +32,9 @@ public static partial class Scenes
 		ButtonOn("AbrirInventario", canvas, () => inv.LoadScene("Inventario"));
 		ButtonOn("TrocarOrnamentoSuperior", canvas, () => loja.ActiveOrnamento(true));
 		ButtonOn("SalvarOrnamento", canvas, loja.SaveInfo);
-		OtherConfiguration nav = Object("OtherConfiguration", null).AddComponent<OtherConfiguration>();
-		nav.inventoryAcess = inv;
-		nav.TipoDeJogo = new GameObject[0];
+		OtherConfiguration nav = Navigation(inv, canvas);
 		ButtonOn("AbrirAtributos", canvas, () => nav.LoadScene("Inventario"));
+		ButtonOn("AbrirSelecao", canvas, () => nav.LoadScene("Selecao"));
 		Wheel(inv, loja, canvas);
 	}
 

@@ -146,7 +146,7 @@ network on|off      whether the device has a network";
 
 	public static string Show()
 	{
-		var text = new StringBuilder("Scene: " + Application.loadedLevelName + Environment.NewLine + "Buttons:");
+		var text = new StringBuilder("Scene: " + Application.loadedLevelName + " (" + UnityEngine.Screen.orientation + ")" + Environment.NewLine + "Buttons:");
 		var seen = new Dictionary<string, int>();
 		foreach (Button b in All<Button>())
 		{

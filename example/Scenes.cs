@@ -15,6 +15,9 @@ public static partial class Scenes
 		Engine.RegisterScene("Build", Build);
 		Engine.RegisterScene("Loja", Shop);
 		Engine.RegisterScene("Inventario", Attributes);
+		Engine.RegisterScene("Selecao", Selecao);
+		Engine.RegisterScene("Transicao", Transition);
+		Engine.RegisterScene("Festival", Festival);
 	}
 
 	/// <summary>The first menu: New game and Continue, then the name field and Start.</summary>
