@@ -152,9 +152,10 @@ public static partial class Scenes
 		GameObject rabiola = Object("Rabiola", Object("RabiolaGeral", null));
 		inv.Rabiola = new List<GameObject> { rabiola };
 		GameObject lider = Object("Lider", rabiola);
-		lider.AddComponent<Rigidbody>();
+		lider.AddComponent<Rigidbody>().useGravity = false;
 		inv.RabiolaLider = lider.AddComponent<HingeJoint>();
 		inv.RabiolaLocalJoint = Object("PontoRabiola", pipas).AddComponent<Rigidbody>();
+		inv.RabiolaLocalJoint.useGravity = false;
 		inv.RabiolaLocal = new[] { Decal("Sprite 1", rabiola), Decal("Sprite 2", rabiola) };
 		inv.ColecoesRabiola = Sprites("Rabiola", 1, 5);
 		return inv;

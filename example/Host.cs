@@ -184,7 +184,7 @@ network on|off      whether the device has a network";
 		GameObject g = Named(name);
 		if (g == null) return "Nothing named " + name;
 		Transform t = g.transform;
-		var text = new StringBuilder(name + (g.activeSelf ? " (active" : " (inactive") + (g.activeInHierarchy ? ")" : ", hidden by a parent)")
+		var text = new StringBuilder(name + (g.activeInHierarchy ? " (active)" : g.activeSelf ? " (hidden by a parent)" : " (inactive)")
 			+ " tag " + g.tag + ", layer " + g.layer + ", parent " + (t.parent == null ? "none" : t.parent.name)
 			+ Environment.NewLine + "  position " + t.position + " rotation " + t.eulerAngles + " scale " + t.localScale);
 		foreach (Component c in g.GetComponents<Component>())

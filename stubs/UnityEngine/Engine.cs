@@ -95,7 +95,7 @@ namespace UnityEngine
 				fixedClock += fixedTime;
 				deltaTime = fixedTime;
 				Send("FixedUpdate");
-				Physics2D.Step();
+				Simulation.Step();
 			}
 			deltaTime = frameTime;
 			if (input != null) Call(null, () => { input(); return true; });

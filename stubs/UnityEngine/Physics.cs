@@ -5,13 +5,21 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	/// <summary>A body that falls when it has gravity; its rotation is its transform's.</summary>
 	public class Rigidbody : Component
 	{
-		public bool useGravity;
+		public bool useGravity = true;
+		public Vector3 velocity;
 
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
 		public void MoveRotation(Quaternion rot) { rotation = rot; }
+
+		internal void Step(float dt)
+		{
+			if (useGravity) velocity += new Vector3(0, -9.81f, 0) * dt;
+			transform.position += velocity * dt;
+		}
 	}
 
 	public class HingeJoint : Component
@@ -54,18 +62,20 @@ namespace UnityEngine
 		internal float worldRadius { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y)); } }
 	}
 
-	public static class Physics2D
+	internal static class Simulation
 	{
-		/// <summary>One physics step: bodies turn, then OnTriggerStay2D goes to both objects of each
-		/// overlapping pair where one is a trigger.</summary>
+		/// <summary>One physics step: bodies move and turn, then OnTriggerStay2D goes to both objects
+		/// of each overlapping pair where one is a trigger.</summary>
 		internal static void Step()
 		{
 			var circles = new List<CircleCollider2D>();
 			foreach (GameObject g in Engine.sceneObjects)
 			{
 				if (!g.activeInHierarchy) continue;
-				Rigidbody2D body = g.GetComponent<Rigidbody2D>();
+				Rigidbody body = g.GetComponent<Rigidbody>();
 				if (body != null) body.Step(Engine.fixedTime);
+				Rigidbody2D body2D = g.GetComponent<Rigidbody2D>();
+				if (body2D != null) body2D.Step(Engine.fixedTime);
 				circles.AddRange(g.GetComponents<CircleCollider2D>());
 			}
 			for (int i = 0; i < circles.Count; i++)
@@ -168,7 +178,10 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public void SetBool(string name, bool value) { }
+		readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
+
+		public void SetBool(string name, bool value) { parameters[name] = value; }
+		public bool GetBool(string name) { return parameters.TryGetValue(name, out bool value) && value; }
 	}
 
 	public enum ScreenOrientation { Portrait, LandscapeLeft }
