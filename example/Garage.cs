@@ -35,6 +35,7 @@ public static partial class Scenes
 		OtherConfiguration nav = Navigation(inv, canvas);
 		ButtonOn("AbrirAtributos", canvas, () => nav.LoadScene("Inventario"));
 		ButtonOn("AbrirSelecao", canvas, () => nav.LoadScene("Selecao"));
+		ButtonOn("AbrirMultijogador", canvas, () => nav.LoadScene("Multijogador"));
 		Wheel(inv, loja, canvas);
 	}
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Text;
+using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,7 +24,9 @@ play <scene>        play a scene directly, as the editor's Play button does
 show                the scene, its active buttons, texts and input fields
 inspect <name>      an object's transform and its components' public fields
 account yes|none    whether the device has a sign-in account
-network on|off      whether the device has a network";
+network on|off      whether the device has a network
+invitation <id> [auto]  a Play Games invitation arrives (auto: to be accepted at once)
+opponents leave     the opponents leave the running race";
 
 	/// <summary>A new world whose PlayerPrefs live in prefsPath, at the first menu.</summary>
 	public static void Start(string prefsPath)
@@ -56,6 +59,10 @@ network on|off      whether the device has a network";
 			case "inspect": return Inspect(rest);
 			case "account": Engine.hasAccount = rest != "none"; return "";
 			case "network": Engine.network = rest != "off"; return "";
+			case "invitation":
+				if (words.Length == 0) return help;
+				return PlayGamesPlatform.Instance.ReceiveInvitation(words[0], words.Length > 1 && words[1] == "auto") ? "" : "No invitation handler is registered with Play Games";
+			case "opponents": return PlayGamesPlatform.Instance.RealTime.OpponentsLeave() ? "" : "No race is running";
 			default: return "Unknown line: " + line + Environment.NewLine + help;
 		}
 	}

@@ -18,6 +18,7 @@ public static partial class Scenes
 		Engine.RegisterScene("Selecao", Selecao);
 		Engine.RegisterScene("Transicao", Transition);
 		Engine.RegisterScene("Festival", Festival);
+		Engine.RegisterScene("Multijogador", Multiplayer);
 	}
 
 	/// <summary>The first menu: New game and Continue, then the name field and Start.</summary>

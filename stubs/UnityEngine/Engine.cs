@@ -58,6 +58,7 @@ namespace UnityEngine
 			hasAccount = network = true;
 			achievements.Clear();
 			Social.SignOut();
+			GooglePlayGames.PlayGamesPlatform.Reset();
 			PlayerPrefs.Open(prefsPath);
 		}
 
@@ -100,6 +101,7 @@ namespace UnityEngine
 			deltaTime = frameTime;
 			if (input != null) Call(null, () => { input(); return true; });
 			Send("Update");
+			Call(null, () => { GooglePlayGames.PlayGamesPlatform.Instance.RealTime.Tick(); return true; });
 			foreach (Coroutine c in coroutines.ToArray())
 			{
 				if (c.done) continue;
