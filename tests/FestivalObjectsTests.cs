@@ -96,7 +96,7 @@ public class FestivalObjectsTests : World
 		Assert.NotNull(coin);
 		Vector3 p = coin.transform.position;
 		Assert.True(p.x >= -10 && p.x <= 10 && p.y >= -5 && p.y <= 5 && p.z >= 0 && p.z <= 2);
-		Assert.Single(System.Linq.Enumerable.Where(Engine.sceneObjects, g => g.name == "Moeda(Clone)"));
+		Assert.Single(Engine.sceneObjects, g => g.name == "Moeda(Clone)");
 	}
 
 	[Fact]

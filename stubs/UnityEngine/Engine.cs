@@ -64,8 +64,6 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
 
-		public static string[] sceneNames { get { return new List<string>(builders.Keys).ToArray(); } }
-
 		/// <summary>Loads the scene at once, as the editor's Play button does.</summary>
 		public static void Play(string name)
 		{
@@ -84,8 +82,8 @@ namespace UnityEngine
 			return false;
 		}
 
-		/// <summary>One frame: pending Starts, physics steps, the host's input, Update, coroutines, then
-		/// destruction and scene loads.</summary>
+		/// <summary>One frame: pending Starts, physics steps, the host's input, Update, the answers of
+		/// Play Games, coroutines, then destruction and scene loads.</summary>
 		public static void Frame(Action input = null)
 		{
 			frameCount++;
@@ -99,9 +97,9 @@ namespace UnityEngine
 				Simulation.Step();
 			}
 			deltaTime = frameTime;
-			if (input != null) Call(null, () => { input(); return true; });
+			if (input != null) Call(() => { input(); return true; });
 			Send("Update");
-			Call(null, () => { GooglePlayGames.PlayGamesPlatform.Instance.RealTime.Tick(); return true; });
+			Call(() => { GooglePlayGames.PlayGamesPlatform.Instance.RealTime.Tick(); return true; });
 			foreach (Coroutine c in coroutines.ToArray())
 			{
 				if (c.done) continue;
@@ -280,7 +278,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { Report(e.InnerException); return null; }
 		}
 
-		internal static bool Call(MonoBehaviour target, Func<bool> step)
+		internal static bool Call(Func<bool> step)
 		{
 			try { return step(); }
 			catch (Exception e) { Report(e is TargetInvocationException t ? t.InnerException : e); return false; }

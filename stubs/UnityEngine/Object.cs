@@ -285,7 +285,7 @@ namespace UnityEngine
 		internal void Step()
 		{
 			if (done) return;
-			if (!Engine.Call(owner, routine.MoveNext))
+			if (!Engine.Call(routine.MoveNext))
 			{
 				Stop();
 				return;
