@@ -216,25 +216,26 @@ public static partial class Scenes
 
 	static List<ItemClass> Textures(string name, int collections, int items)
 	{
-		var list = new List<ItemClass>();
-		for (int c = 0; c < collections; c++)
-		{
-			var each = new ItemClass { Colecoes = new Texture[items] };
-			for (int i = 0; i < items; i++) each.Colecoes[i] = new Texture(name + " " + c + "-" + i);
-			list.Add(each);
-		}
-		return list;
+		return Collections(collections, c => new ItemClass { Colecoes = Art(name, c, items, n => new Texture(n)) });
 	}
 
 	static List<ItemClassSprite> Sprites(string name, int collections, int items)
 	{
-		var list = new List<ItemClassSprite>();
-		for (int c = 0; c < collections; c++)
-		{
-			var each = new ItemClassSprite { Colecoes = new Sprite[items] };
-			for (int i = 0; i < items; i++) each.Colecoes[i] = new Sprite(name + " " + c + "-" + i);
-			list.Add(each);
-		}
+		return Collections(collections, c => new ItemClassSprite { Colecoes = Art(name, c, items, n => new Sprite(n)) });
+	}
+
+	static List<T> Collections<T>(int collections, System.Func<int, T> make)
+	{
+		var list = new List<T>();
+		for (int c = 0; c < collections; c++) list.Add(make(c));
 		return list;
+	}
+
+	/// <summary>Blank placeholders named "name collection-item".</summary>
+	static T[] Art<T>(string name, int collection, int items, System.Func<string, T> make)
+	{
+		var art = new T[items];
+		for (int i = 0; i < items; i++) art[i] = make(name + " " + collection + "-" + i);
+		return art;
 	}
 }
