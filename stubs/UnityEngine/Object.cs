@@ -26,7 +26,15 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-		public static Object Instantiate(Object original)
+		public static Object Instantiate(Object original) { return Instantiate(original, null); }
+
+		/// <summary>The copy is placed before its Awake runs.</summary>
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			return Instantiate(original, t => { t.position = position; t.rotation = rotation; });
+		}
+
+		static Object Instantiate(Object original, Action<Transform> place)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
@@ -36,20 +44,10 @@ namespace UnityEngine
 			{
 				if (made is Component c) Remap(c, map);
 			}
+			if (place != null) place(copy.transform);
 			Engine.Activated(copy);
 			return map[original];
 		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Instantiate(original);
-			Transform t = copy is GameObject g ? g.transform : ((Component)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
-		}
-
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy(Object obj) { Engine.destroyQueue.Add(obj); }
@@ -123,8 +121,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
-
-		public GameObject() : this("New Game Object") { }
 
 		/// <summary>A RectTransform among the types makes it a UI object.</summary>
 		public GameObject(string name, params Type[] types)

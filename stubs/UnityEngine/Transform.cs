@@ -80,8 +80,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Transform Find(string childName) { return FindChild(childName); }
-
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 
@@ -97,8 +95,6 @@ namespace UnityEngine
 			Vector3 forward = worldPosition - position;
 			if (forward.magnitude > 0) rotation = Quaternion.LookRotation(forward, Vector3.up);
 		}
-
-		public void LookAt(Transform target) { LookAt(target.position); }
 
 		public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
