@@ -38,8 +38,8 @@ public class Atributos : MonoBehaviour
 			Nome.text = PlayerPrefs.GetString ("PlayerName");
 			PesoArmacao = PlayerPrefs.GetFloat("PesoArmacao");
 			Aceleracao = PlayerPrefs.GetFloat("Aceleracao");
-			Dinheiro = PlayerPrefs.GetInt ("Dinheiro");
-			Ouro = PlayerPrefs.GetInt ("Ouro");
+			Dinheiro = PlayerPrefs.GetInt ("dinheiro_DINHEIRO");
+			Ouro = PlayerPrefs.GetInt ("dinheiro_OURO");
 			PesoPapel = PlayerPrefs.GetFloat("PesoPapel");
 			PesoRabiola = PlayerPrefs.GetFloat("PesoRabiola");
 

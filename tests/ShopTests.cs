@@ -202,13 +202,12 @@ public class ShopTests : World
 	[Fact]
 	public void TheAttributesScreenShowsTheSavedValuesAndSavesThem()
 	{
-		PlayerPrefs.SetInt("Dinheiro", 2500);
-		PlayerPrefs.SetInt("Ouro", 7);
+		PlayerPrefs.SetInt("dinheiro_OURO", 7);
 		PlayerPrefs.SetFloat("PesoPapel", 3.2f);
 		PlayerPrefs.SetFloat("PesoArmacao", 2);
 		PlayerPrefs.SetFloat("PesoRabiola", 0.4f);
-		Do("play Build", "click AbrirAtributos", "wait 0.02");
-		Assert.Equal("2500", Find<Text>("Dinheiro").text);
+		Do("play Build", "key T", "click AbrirAtributos", "wait 0.02");
+		Assert.Equal("53000", Find<Text>("Dinheiro").text);
 		Assert.Equal("7", Find<Text>("Ouro").text);
 		Assert.Equal((3.2f + 2 + 0.4f).ToString(), Find<Text>("PesoTotal").text);
 		Do("click SalvarAtributos");
