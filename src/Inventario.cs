@@ -230,8 +230,8 @@ public class Inventario : MonoBehaviour
         }
         if (Tipo == "Carretilha" || Tipo == "All")
         {
-            // Only colour slots 0 and 2 are set here.
             CarretilhaColors[0].color = Arco_Iris.Evaluate(carretelColor1);
+            CarretilhaColors[1].color = Arco_Iris.Evaluate(carretelColor2);
             CarretilhaColors[2].color = Arco_Iris_Escuro.Evaluate(carretelColor3);
             for (int d = 0; d < CarretilhasGameObject.Length; d++)
             {

@@ -765,13 +765,14 @@ public class Loja : MonoBehaviour {
 
 
 	void Update () {
-
+#if UNITY_EDITOR
 		if (Input.GetKeyDown (KeyCode.U)) 
 		{
-			// Pressing U erases every PlayerPrefs key, including balances and purchased flags, so
-			// the shop treats everything as unowned on the next build.
+			// In the editor, pressing U erases every PlayerPrefs key, including balances and
+			// purchased flags, so the shop treats everything as unowned on the next build.
 			PlayerPrefs.DeleteAll ();
 		}
+#endif
 	}
 
 
@@ -794,7 +795,7 @@ public class Loja : MonoBehaviour {
 				newButton.transform.SetParent (ParenteUniversal [0]); // ADICIONA FILHO A PIPA
 				newButton.transform.GetComponent <RectTransform> ().localPosition = new Vector3 (0.0f, 0.0f, 0.0f); // CORRIGE POSIÇÃO
 				newButton.transform.localScale = new Vector3 (1.0f, 1.0f, 1.0f); // CORRIGE ESCALA
-				newButton.transform.localRotation = new Quaternion (0.0f, 0.0f, 0.0f, 0.0f); // CORRIGE ROTAÇÃO
+				newButton.transform.localRotation = Quaternion.identity; // CORRIGE ROTAÇÃO
 			}
 		}
 	}

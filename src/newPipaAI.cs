@@ -55,8 +55,7 @@ public class newPipaAI : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Only the upper-right and lower-right quadrants assign a manoeuvre; otherwise Movement keeps
-	/// its previous value.
+	/// Only the upper-right and lower-right quadrants pick a flight; anywhere else the kite idles.
 	/// </summary>
 	IEnumerator	Action()
 	{
@@ -93,6 +92,11 @@ public class newPipaAI : MonoBehaviour {
 			{
 				Movement = PipaMovement.Fly_Direita;
 			}
+			if(Movement == PipaMovement.Waiting)
+			{
+				RandonMax = Random.Range(4,12);
+				Movement = PipaMovement.JustIdle;
+			}
 		yield return null;
 	}	
 
@@ -105,7 +109,7 @@ public class newPipaAI : MonoBehaviour {
 			_globalTimer+=Time.deltaTime;
 			_globalTimer2+=Time.deltaTime;
 			// While idling, the kite is pulsed left or right every 1.2 s. backRotation then eases
-			// it back toward upright every frame.
+			// it back toward upright every frame until the idle ends.
 			if(_globalTimer >= 1.2f)
 			{
 				int PositionDispara = Random.Range(0,2);
@@ -125,6 +129,8 @@ public class newPipaAI : MonoBehaviour {
 			}
 			if(_globalTimer2 >= RandonMax)
 			{
+				_globalTimer2 = 0;
+				backRotation = false;
 				Movement = PipaMovement.Idle;
 
 			}
@@ -183,6 +189,7 @@ public class newPipaAI : MonoBehaviour {
 				{
 					// Straight run lasts 2 to 4 seconds, because the integer range excludes 5.
 					TempoMax = Random.Range(2,5);
+					FlyTimer = 0;
 					ActionString = "Direita_Retao";
 					Movement = PipaMovement.Fly;
 					
@@ -205,6 +212,7 @@ public class newPipaAI : MonoBehaviour {
 				if(transform.localEulerAngles.z <= 100)
 				{
 					TempoMax = Random.Range(2,5);
+					FlyTimer = 0;
 					ActionString = "Esquerda_Retao";
 					Movement = PipaMovement.Fly;
 					
@@ -264,10 +272,12 @@ public class newPipaAI : MonoBehaviour {
 	void Fly(string Direction)
 	{
 	FlyTimer += Time.deltaTime;
+		// StopAllCoroutines below also stops the pending pulse reset, so the pulse ends here.
+		eulerAngleVelocity.z = 0;
 		if(ActionString == "Direita_Direto")
 		{
-		// This also stops the pending pulse reset and any Start restart. Setting z directly on
-		// every call holds the heading fixed.
+		// This also stops any Start restart. Setting z directly on every call holds the heading
+		// fixed.
 		StopAllCoroutines();
 		transform.eulerAngles = new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y, 270);
 

@@ -36,6 +36,44 @@ public class FestivalObjectsTests : World
 		Assert.True(kite.position.x > from.x && kite.position.y < from.y);
 	}
 
+	static T Private<T>(newPipaAI ai, string field)
+	{
+		return (T)typeof(newPipaAI).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ai);
+	}
+
+	[Fact]
+	public void EveryTimedRunLastsItsWholeTimeAndTheKiteStopsTurningAfterIt()
+	{
+		newPipaAI ai = Find<newPipaAI>("Pipa AI");
+		for (int run = 0; run < 2; run++)
+		{
+			for (int frames = 0; frames < 400 && ai.TempoMax == 0; frames++) Do("wait 0.02");
+			int tempo = ai.TempoMax, flown = 0;
+			Assert.NotEqual(0, tempo);
+			for (Do("wait 0.02"); ai.TempoMax != 0; Do("wait 0.02"), flown++) Assert.Equal(220, ai.transform.eulerAngles.z);
+			Assert.InRange(flown, tempo * 50 - 3, tempo * 50);
+			Do("wait 0.5");
+			Assert.InRange(ai.transform.eulerAngles.z, 221, 250);
+			ai.transform.position = new Vector3(20, 30, 50);
+		}
+	}
+
+	[Fact]
+	public void OnTheLeftTheKiteIdlesItsWholeTimeEachTime()
+	{
+		newPipaAI ai = Find<newPipaAI>("Pipa AI");
+		ai.transform.position = new Vector3(-20, 30, 50);
+		for (int phase = 0; phase < 2; phase++)
+		{
+			for (int frames = 0; frames < 200 && Private<PipaMovement>(ai, "Movement") != PipaMovement.JustIdle; frames++) Do("wait 0.02");
+			Assert.Equal(PipaMovement.JustIdle, Private<PipaMovement>(ai, "Movement"));
+			float idle = Private<float>(ai, "RandonMax");
+			int idled = 0;
+			for (; Private<PipaMovement>(ai, "Movement") == PipaMovement.JustIdle; idled++) Do("wait 0.02");
+			Assert.InRange(idled, idle * 50 - 2, idle * 50 + 1);
+		}
+	}
+
 	[Fact]
 	public void TheWalkerFindsItsWaypointsByIdWalksToOnePausesAndMovesOn()
 	{

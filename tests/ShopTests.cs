@@ -175,11 +175,13 @@ public class ShopTests : World
 	}
 
 	[Fact]
-	public void KeyUWipesEveryKey()
+	public void KeyUOutsideTheEditorKeepsTheSavedKeys()
 	{
+		int money = PlayerPrefs.GetInt("dinheiro_DINHEIRO");
 		Do("key U");
-		Assert.Equal(0, PlayerPrefs.GetInt("dinheiro_DINHEIRO"));
-		Assert.Equal(0, PlayerPrefs.GetInt("isFirstTime"));
+		Assert.Equal(3000, money);
+		Assert.Equal(money, PlayerPrefs.GetInt("dinheiro_DINHEIRO"));
+		Assert.Equal(1, PlayerPrefs.GetInt("isFirstTime"));
 	}
 
 	[Fact]
