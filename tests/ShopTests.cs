@@ -177,10 +177,8 @@ public class ShopTests : World
 	[Fact]
 	public void KeyUOutsideTheEditorKeepsTheSavedKeys()
 	{
-		int money = PlayerPrefs.GetInt("dinheiro_DINHEIRO");
 		Do("key U");
-		Assert.Equal(3000, money);
-		Assert.Equal(money, PlayerPrefs.GetInt("dinheiro_DINHEIRO"));
+		Assert.Equal(3000, PlayerPrefs.GetInt("dinheiro_DINHEIRO"));
 		Assert.Equal(1, PlayerPrefs.GetInt("isFirstTime"));
 	}
 
