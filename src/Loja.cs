@@ -854,9 +854,9 @@ public class Loja : MonoBehaviour {
 		// index, char 3 the item kind (0 paper, 1 line, 2 tail, 3 kite, 4 ornament, 5 reel) and
 		// char 4 the colour flag used only for tails. Id must have at least 5 characters or the
 		// indexing below throws. Example: "07130" gives item 7, collection 1, kind kite, colour 0.
-		string valoresDeCategoria = Id.Substring (0, 2); // id
-		string valoresDeTipos = Id [2].ToString (); // coleção
-		string valoresDeColecao = Id [3].ToString (); // tipo de item
+		string valoresDeItem = Id.Substring (0, 2); // id
+		string valoresDeColecao = Id [2].ToString (); // coleção
+		string valoresDeTipos = Id [3].ToString (); // tipo de item
 		string valoresDeCores = Id [4].ToString (); // muda cor 0, ou 1
 
 
@@ -873,10 +873,10 @@ public class Loja : MonoBehaviour {
 		// Kept so BuyItemFinal can replay the same Id once the player picks cash or gold.
 		codigoDeBarras = Id;
 
-		if (valoresDeColecao == "0") 
+		if (valoresDeTipos == "0") 
 		{
-			inventoryAcess.colecaoId = int.Parse (valoresDeCategoria);
-			inventoryAcess.colecaoIndex = int.Parse (valoresDeTipos);
+			inventoryAcess.colecaoId = int.Parse (valoresDeItem);
+			inventoryAcess.colecaoIndex = int.Parse (valoresDeColecao);
 			inventoryAcess.MakeKite ("Texture");
 
 			StoreKiteMaterial.mainTexture = inventoryAcess.ColecoesPapeis [inventoryAcess.colecaoIndex].Colecoes [inventoryAcess.colecaoId];	
@@ -916,7 +916,7 @@ public class Loja : MonoBehaviour {
 						// Ownership key is prefix + collection + item, parsed to int first so "07"
 						// becomes 7. This matches the key GetConfiguration reads with a.ToString()
 						// + b.ToString(): collection 1, item 7 gives "_Pape17" in both places.
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -935,7 +935,7 @@ public class Loja : MonoBehaviour {
 						// are saved before the scene reload, so the reloaded scene reads them
 						// back. Reordering the reload ahead of the saves would drop the purchase.
 						inventoryAcess.dinheiro_DINHEIRO -= LojaItem[inventoryAcess.colecaoIndex].Item[inventoryAcess.colecaoId].Preco_Dinheiro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						// Reloading the current level rebuilds every list through Awake and
 						// GetConfiguration, which is how a bought item leaves the shop and shows
@@ -956,7 +956,7 @@ public class Loja : MonoBehaviour {
 				{
 					if (HasConnection () == true) 
 					{
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -971,7 +971,7 @@ public class Loja : MonoBehaviour {
 					if (inventoryAcess.dinheiro_OURO >= LojaItem[inventoryAcess.colecaoIndex].Item[inventoryAcess.colecaoId].Preco_Ouro) 
 					{
 						inventoryAcess.dinheiro_OURO -= LojaItem[inventoryAcess.colecaoIndex].Item[inventoryAcess.colecaoId].Preco_Ouro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -985,14 +985,14 @@ public class Loja : MonoBehaviour {
 			}
 
 		} 
-		else if (valoresDeColecao == "1") 
+		else if (valoresDeTipos == "1") 
 		{
-			inventoryAcess.colecaoLinhaId = int.Parse(valoresDeCategoria);
+			inventoryAcess.colecaoLinhaId = int.Parse(valoresDeItem);
 			inventoryAcess.MakeKite ("Linha");
 
 			// Only the item index comes from Id here; the collection index used in the lookups
 			// below is whatever Inventario already holds in colecaoLinhaIndex.
-			inventoryAcess.main_Material_Linha.SetTexture ("_MainTex", inventoryAcess.ColecoesLinha[0].Colecoes[int.Parse(valoresDeCategoria)]);
+			inventoryAcess.main_Material_Linha.SetTexture ("_MainTex", inventoryAcess.ColecoesLinha[0].Colecoes[int.Parse(valoresDeItem)]);
 			uiManagerAcess.Ouro.text = LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Ouro.ToString();
 			uiManagerAcess.Dinheiro.text = LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Dinheiro.ToString();
 			uiManagerAcess.HUDColecao [0].sprite = LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].ItemSprite;
@@ -1009,7 +1009,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1027,7 +1027,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1039,10 +1039,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeColecao == "2") 
+		else if (valoresDeTipos == "2") 
 		{
-			inventoryAcess.colecaoRabiolaId = int.Parse (valoresDeCategoria);
-			inventoryAcess.colecaoRabiolaIndex = int.Parse (valoresDeTipos);
+			inventoryAcess.colecaoRabiolaId = int.Parse (valoresDeItem);
+			inventoryAcess.colecaoRabiolaIndex = int.Parse (valoresDeColecao);
 			// Char 4 of Id is parsed here; a non-digit there makes int.Parse throw.
 			inventoryAcess.IsChangeColor = int.Parse (valoresDeCores);
 
@@ -1062,7 +1062,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1080,7 +1080,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1092,10 +1092,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeColecao == "3") 
+		else if (valoresDeTipos == "3") 
 		{
-			inventoryAcess.colecaoPipaId = int.Parse (valoresDeCategoria);
-			inventoryAcess.colecaoPipaIndex = int.Parse (valoresDeTipos);
+			inventoryAcess.colecaoPipaId = int.Parse (valoresDeItem);
+			inventoryAcess.colecaoPipaIndex = int.Parse (valoresDeColecao);
 			inventoryAcess.MakeKite("Pipa");
 
 			// The name prefix row in idiomaManager matches the item kind code: 0 paper, 2 tail, 3
@@ -1121,7 +1121,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1139,7 +1139,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1151,10 +1151,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeColecao == "4") 
+		else if (valoresDeTipos == "4") 
 		{
-			inventoryAcess.colecaoOrnamentoId = int.Parse (valoresDeCategoria);
-			inventoryAcess.colecaoornamentoIndex = int.Parse (valoresDeTipos);
+			inventoryAcess.colecaoOrnamentoId = int.Parse (valoresDeItem);
+			inventoryAcess.colecaoornamentoIndex = int.Parse (valoresDeColecao);
 
 			inventoryAcess.MakeKite("OrnamentoSuperior");
 			// Forces the ornament visible so the previewed item can be seen.
@@ -1186,7 +1186,7 @@ public class Loja : MonoBehaviour {
 				{
 					if (HasConnection () == true) 
 					{
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1201,7 +1201,7 @@ public class Loja : MonoBehaviour {
 					if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Dinheiro) 
 					{
 						inventoryAcess.dinheiro_DINHEIRO -= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Dinheiro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1219,7 +1219,7 @@ public class Loja : MonoBehaviour {
 				{
 					if (HasConnection () == true) 
 					{
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1234,7 +1234,7 @@ public class Loja : MonoBehaviour {
 					if (inventoryAcess.dinheiro_OURO >= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Ouro) 
 					{
 						inventoryAcess.dinheiro_OURO -= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Ouro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1247,10 +1247,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeColecao == "5") 
+		else if (valoresDeTipos == "5") 
 		{
-			inventoryAcess.colecaoCarretilhaId = int.Parse (valoresDeCategoria);
-			inventoryAcess.colecaoCarretilhaIndex = int.Parse (valoresDeTipos);
+			inventoryAcess.colecaoCarretilhaId = int.Parse (valoresDeItem);
+			inventoryAcess.colecaoCarretilhaIndex = int.Parse (valoresDeColecao);
 
 			inventoryAcess.MakeKite("Carretilha");
 			uiManagerAcess.nomeItem.text = uiManagerAcess.idiomaManager[5].Idioma[uiManagerAcess.IdiomaID] + " " + LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].ItemName[uiManagerAcess.IdiomaID];
@@ -1266,7 +1266,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1284,7 +1284,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
