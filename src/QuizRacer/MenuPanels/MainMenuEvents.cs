@@ -44,10 +44,10 @@ namespace QuizRacer.MenuPanels
             UpdateInvitation();
 
             //GO TO PLAY PANEL
-            if (QuizRacer.GameLogic.RaceManager.Instance == null) return;
-            switch (QuizRacer.GameLogic.RaceManager.Instance.State)
+            if (RaceManager.Instance == null) return;
+            switch (RaceManager.Instance.State)
             {
-                case QuizRacer.GameLogic.RaceManager.RaceState.SettingUp:
+                case RaceManager.RaceState.SettingUp:
 
                     if (statusText != null)
                     {
@@ -59,25 +59,25 @@ namespace QuizRacer.MenuPanels
                     }
                     break;
 
-                case QuizRacer.GameLogic.RaceManager.RaceState.SetupFailed:
+                case RaceManager.RaceState.SetupFailed:
                     // After cleanup, resetting processed lets the player start another match.
                     ShowStatus("Game setup failed", true);
-                    QuizRacer.GameLogic.RaceManager.Instance.CleanUp();
+                    RaceManager.Instance.CleanUp();
                     processed = false;
                     break;
 
-                case QuizRacer.GameLogic.RaceManager.RaceState.Aborted:
+                case RaceManager.RaceState.Aborted:
                     ShowStatus("Race Aborted.", true);
-                    QuizRacer.GameLogic.RaceManager.Instance.CleanUp();
+                    RaceManager.Instance.CleanUp();
                     processed = false;
                     break;
 
-                case QuizRacer.GameLogic.RaceManager.RaceState.Finished:
+                case RaceManager.RaceState.Finished:
                     NavigationUtil.ShowPlayingPanel();
                     processed = false;
                     break;
 
-                case QuizRacer.GameLogic.RaceManager.RaceState.Playing:
+                case RaceManager.RaceState.Playing:
                     NavigationUtil.ShowPlayingPanel();
                     processed = false;
                     break;
@@ -215,9 +215,9 @@ namespace QuizRacer.MenuPanels
 
             // Sign out of play games.
             Debug.Log("Signing out...");
-            if (GooglePlayGames.PlayGamesPlatform.Instance != null)
+            if (PlayGamesPlatform.Instance != null)
             {
-                GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
+                PlayGamesPlatform.Instance.SignOut();
             }
             else
             {
