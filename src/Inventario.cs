@@ -357,7 +357,7 @@ public class Inventario : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.T))
         {
             dinheiro_DINHEIRO += 50000;
-            PlayerPrefs.SetInt("dinheiro_DINHEIRO", (dinheiro_DINHEIRO));
+            PlayerPrefs.SetInt("dinheiro_DINHEIRO", dinheiro_DINHEIRO);
         }
         if (currentScene == "Inventario" || currentScene == "Null")
         {

@@ -783,7 +783,6 @@ public class Loja : MonoBehaviour {
 		// ParenteUniversal[0].
 		if (storeOrInventory == 0) 
 		{
-			int i = 0;
 			foreach (var item in MakeOrnamentos) // CRIAR ITENS
 			{
 				GameObject newButton = (GameObject)Instantiate (theButton); // BOTAO INSTANTIADO
@@ -793,7 +792,7 @@ public class Loja : MonoBehaviour {
 				newInventoryButtonClass.Y_Raridade.sprite = item.Raridade; // IMAGEM DA RARIDADE
 				newInventoryButtonClass.Y_ButtonEvent.onClick = item.b_event; // EVENTO DE CLICK DO BOTÃO
 				newButton.transform.SetParent (ParenteUniversal [0]); // ADICIONA FILHO A PIPA
-				newButton.transform.GetComponent <RectTransform> ().localPosition = new Vector3 (0.0f, 0.0f, 0.0f); // CORRIGE POSIÇÃO
+				newButton.transform.GetComponent <RectTransform> ().localPosition = Vector3.zero; // CORRIGE POSIÇÃO
 				newButton.transform.localScale = new Vector3 (1.0f, 1.0f, 1.0f); // CORRIGE ESCALA
 				newButton.transform.localRotation = Quaternion.identity; // CORRIGE ROTAÇÃO
 			}
