@@ -853,9 +853,9 @@ public class Loja : MonoBehaviour {
 		// index, char 3 the item kind (0 paper, 1 line, 2 tail, 3 kite, 4 ornament, 5 reel) and
 		// char 4 the colour flag used only for tails. Id must have at least 5 characters or the
 		// indexing below throws. Example: "07130" gives item 7, collection 1, kind kite, colour 0.
-		string valoresDeItem = Id.Substring (0, 2); // id
-		string valoresDeColecao = Id [2].ToString (); // coleção
-		string valoresDeTipos = Id [3].ToString (); // tipo de item
+		string valoresDeCategoria = Id.Substring (0, 2); // id
+		string valoresDeTipos = Id [2].ToString (); // coleção
+		string valoresDeColecao = Id [3].ToString (); // tipo de item
 		string valoresDeCores = Id [4].ToString (); // muda cor 0, ou 1
 
 
@@ -872,10 +872,10 @@ public class Loja : MonoBehaviour {
 		// Kept so BuyItemFinal can replay the same Id once the player picks cash or gold.
 		codigoDeBarras = Id;
 
-		if (valoresDeTipos == "0") 
+		if (valoresDeColecao == "0") 
 		{
-			inventoryAcess.colecaoId = int.Parse (valoresDeItem);
-			inventoryAcess.colecaoIndex = int.Parse (valoresDeColecao);
+			inventoryAcess.colecaoId = int.Parse (valoresDeCategoria);
+			inventoryAcess.colecaoIndex = int.Parse (valoresDeTipos);
 			inventoryAcess.MakeKite ("Texture");
 
 			StoreKiteMaterial.mainTexture = inventoryAcess.ColecoesPapeis [inventoryAcess.colecaoIndex].Colecoes [inventoryAcess.colecaoId];	
@@ -915,7 +915,7 @@ public class Loja : MonoBehaviour {
 						// Ownership key is prefix + collection + item, parsed to int first so "07"
 						// becomes 7. This matches the key GetConfiguration reads with a.ToString()
 						// + b.ToString(): collection 1, item 7 gives "_Pape17" in both places.
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -934,7 +934,7 @@ public class Loja : MonoBehaviour {
 						// are saved before the scene reload, so the reloaded scene reads them
 						// back. Reordering the reload ahead of the saves would drop the purchase.
 						inventoryAcess.dinheiro_DINHEIRO -= LojaItem[inventoryAcess.colecaoIndex].Item[inventoryAcess.colecaoId].Preco_Dinheiro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						// Reloading the current level rebuilds every list through Awake and
 						// GetConfiguration, which is how a bought item leaves the shop and shows
@@ -955,7 +955,7 @@ public class Loja : MonoBehaviour {
 				{
 					if (HasConnection () == true) 
 					{
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -970,7 +970,7 @@ public class Loja : MonoBehaviour {
 					if (inventoryAcess.dinheiro_OURO >= LojaItem[inventoryAcess.colecaoIndex].Item[inventoryAcess.colecaoId].Preco_Ouro) 
 					{
 						inventoryAcess.dinheiro_OURO -= LojaItem[inventoryAcess.colecaoIndex].Item[inventoryAcess.colecaoId].Preco_Ouro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Pape" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -984,14 +984,14 @@ public class Loja : MonoBehaviour {
 			}
 
 		} 
-		else if (valoresDeTipos == "1") 
+		else if (valoresDeColecao == "1") 
 		{
-			inventoryAcess.colecaoLinhaId = int.Parse(valoresDeItem);
+			inventoryAcess.colecaoLinhaId = int.Parse(valoresDeCategoria);
 			inventoryAcess.MakeKite ("Linha");
 
 			// Only the item index comes from Id here; the collection index used in the lookups
 			// below is whatever Inventario already holds in colecaoLinhaIndex.
-			inventoryAcess.main_Material_Linha.SetTexture ("_MainTex", inventoryAcess.ColecoesLinha[0].Colecoes[int.Parse(valoresDeItem)]);
+			inventoryAcess.main_Material_Linha.SetTexture ("_MainTex", inventoryAcess.ColecoesLinha[0].Colecoes[int.Parse(valoresDeCategoria)]);
 			uiManagerAcess.Ouro.text = LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Ouro.ToString();
 			uiManagerAcess.Dinheiro.text = LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Dinheiro.ToString();
 			uiManagerAcess.HUDColecao [0].sprite = LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].ItemSprite;
@@ -1008,7 +1008,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1026,7 +1026,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemLinhas[inventoryAcess.colecaoLinhaIndex].Item[inventoryAcess.colecaoLinhaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Linha" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1038,10 +1038,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeTipos == "2") 
+		else if (valoresDeColecao == "2") 
 		{
-			inventoryAcess.colecaoRabiolaId = int.Parse (valoresDeItem);
-			inventoryAcess.colecaoRabiolaIndex = int.Parse (valoresDeColecao);
+			inventoryAcess.colecaoRabiolaId = int.Parse (valoresDeCategoria);
+			inventoryAcess.colecaoRabiolaIndex = int.Parse (valoresDeTipos);
 			// Char 4 of Id is parsed here; a non-digit there makes int.Parse throw.
 			inventoryAcess.IsChangeColor = int.Parse (valoresDeCores);
 
@@ -1061,7 +1061,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1079,7 +1079,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemRabiolas[inventoryAcess.colecaoRabiolaIndex].Item[inventoryAcess.colecaoRabiolaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Rabi" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1091,10 +1091,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeTipos == "3") 
+		else if (valoresDeColecao == "3") 
 		{
-			inventoryAcess.colecaoPipaId = int.Parse (valoresDeItem);
-			inventoryAcess.colecaoPipaIndex = int.Parse (valoresDeColecao);
+			inventoryAcess.colecaoPipaId = int.Parse (valoresDeCategoria);
+			inventoryAcess.colecaoPipaIndex = int.Parse (valoresDeTipos);
 			inventoryAcess.MakeKite("Pipa");
 
 			// The name prefix row in idiomaManager matches the item kind code: 0 paper, 2 tail, 3
@@ -1120,7 +1120,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1138,7 +1138,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemPipas[inventoryAcess.colecaoPipaIndex].Item[inventoryAcess.colecaoPipaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Pipa" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1150,10 +1150,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeTipos == "4") 
+		else if (valoresDeColecao == "4") 
 		{
-			inventoryAcess.colecaoOrnamentoId = int.Parse (valoresDeItem);
-			inventoryAcess.colecaoornamentoIndex = int.Parse (valoresDeColecao);
+			inventoryAcess.colecaoOrnamentoId = int.Parse (valoresDeCategoria);
+			inventoryAcess.colecaoornamentoIndex = int.Parse (valoresDeTipos);
 
 			inventoryAcess.MakeKite("OrnamentoSuperior");
 			// Forces the ornament visible so the previewed item can be seen.
@@ -1185,7 +1185,7 @@ public class Loja : MonoBehaviour {
 				{
 					if (HasConnection () == true) 
 					{
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1200,7 +1200,7 @@ public class Loja : MonoBehaviour {
 					if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Dinheiro) 
 					{
 						inventoryAcess.dinheiro_DINHEIRO -= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Dinheiro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1218,7 +1218,7 @@ public class Loja : MonoBehaviour {
 				{
 					if (HasConnection () == true) 
 					{
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1233,7 +1233,7 @@ public class Loja : MonoBehaviour {
 					if (inventoryAcess.dinheiro_OURO >= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Ouro) 
 					{
 						inventoryAcess.dinheiro_OURO -= LojaItemOrnamentos[inventoryAcess.colecaoornamentoIndex].Item[inventoryAcess.colecaoOrnamentoId].Preco_Ouro; // descontando dinheiro normal
-						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+						PlayerPrefs.SetInt ("_Orna" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 						PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 						Application.LoadLevel (Application.loadedLevelName);
 					} 
@@ -1246,10 +1246,10 @@ public class Loja : MonoBehaviour {
 				}
 			}
 		} 
-		else if (valoresDeTipos == "5") 
+		else if (valoresDeColecao == "5") 
 		{
-			inventoryAcess.colecaoCarretilhaId = int.Parse (valoresDeItem);
-			inventoryAcess.colecaoCarretilhaIndex = int.Parse (valoresDeColecao);
+			inventoryAcess.colecaoCarretilhaId = int.Parse (valoresDeCategoria);
+			inventoryAcess.colecaoCarretilhaIndex = int.Parse (valoresDeTipos);
 
 			inventoryAcess.MakeKite("Carretilha");
 			uiManagerAcess.nomeItem.text = uiManagerAcess.idiomaManager[5].Idioma[uiManagerAcess.IdiomaID] + " " + LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].ItemName[uiManagerAcess.IdiomaID];
@@ -1265,7 +1265,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_DINHEIRO >= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Dinheiro) 
 				{
 					inventoryAcess.dinheiro_DINHEIRO -= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Dinheiro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_DINHEIRO" , inventoryAcess.dinheiro_DINHEIRO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
@@ -1283,7 +1283,7 @@ public class Loja : MonoBehaviour {
 				if (inventoryAcess.dinheiro_OURO >= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Ouro) 
 				{
 					inventoryAcess.dinheiro_OURO -= LojaItemCarretilhas[inventoryAcess.colecaoCarretilhaIndex].Item[inventoryAcess.colecaoCarretilhaId].Preco_Ouro; // descontando dinheiro normal
-					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeColecao) + int.Parse(valoresDeItem), 1); // MARCAR COMO Ja COMPRADO!
+					PlayerPrefs.SetInt ("_Carr" + int.Parse(valoresDeTipos) + int.Parse(valoresDeCategoria), 1); // MARCAR COMO Ja COMPRADO!
 					PlayerPrefs.SetInt ("dinheiro_OURO" , inventoryAcess.dinheiro_OURO);
 					Application.LoadLevel (Application.loadedLevelName);
 				} 
